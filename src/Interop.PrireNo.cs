@@ -6,6 +6,28 @@ namespace PrireNo {
     using System.Runtime.InteropServices;
     
     
+    [ComImport()]
+    [Guid("760B0FBA-D2AC-4BF0-8193-D568FAE39528")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _IPluginManagerEvents {
+    }
+    
+    [ComEventInterface(typeof(_IPluginManagerEvents), typeof(_IPluginManagerEvents_EventProvider))]
+    public interface _IPluginManagerEvents_Event {
+    }
+    
+    [ComImport()]
+    [Guid("5A17FDA3-DEA4-4CDF-A6B8-76525190005D")]
+    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)))]
+    public interface IPluginManager {
+    }
+    
+    [ComImport()]
+    [Guid("5A17FDA3-DEA4-4CDF-A6B8-76525190005D")]
+    [CoClass(typeof(PluginManagerClass))]
+    public interface PluginManager : IPluginManager, _IPluginManagerEvents_Event {
+    }
+    
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ClassInterface(ClassInterfaceType.None)]
     public sealed class _IPluginManagerEvents_SinkHelper : _IPluginManagerEvents {
