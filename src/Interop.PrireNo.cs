@@ -18,7 +18,7 @@ namespace PrireNo {
     
     [ComImport()]
     [Guid("5A17FDA3-DEA4-4CDF-A6B8-76525190005D")]
-    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IPluginManager {
     }
     
@@ -67,7 +67,7 @@ namespace PrireNo {
     
     [ComImport()]
     [Guid("94645699-E762-4BF8-A0C3-DA82DFCB64C4")]
-    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IPluginInfo {
         
         [DispId(1)]
