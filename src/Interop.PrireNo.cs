@@ -48,10 +48,8 @@ namespace PrireNo {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
-            System.Guid tmp = new System.Guid(new byte[] {186,15,11,118,172,210,240,75,129,147,213,104,250,227,149,40});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out connectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+            System.Guid eventsInterfaceId = typeof(_IPluginManagerEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
